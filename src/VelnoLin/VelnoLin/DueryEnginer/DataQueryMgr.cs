@@ -1,0 +1,10 @@
+namespace VelnoLin.DueryEnginer
+{
+    public enum ThreadState
+    {
+        stRest = 0x0000,
+        stCmdQuery,
+        stWaitIdle,
+        stExitThread
+    }
+}

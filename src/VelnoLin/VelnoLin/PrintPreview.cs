@@ -1,0 +1,4 @@
+namespace CoolPrintPreview
+{
+    enum ZoomMode  { ActualSize, FullPage, PageWidth, TwoPages, Custom };
+}
