@@ -6,7 +6,6 @@ using System.Threading;
 using System.Windows.Forms;
 using GALROLOR;
 using DevComponents.DotNetBar;
-using DevComponents.DotNetBar.Metro;
 using Ini;
 using VelnoLin.QueueList;
 using VelnoLin.ModbusFun;
@@ -18,6 +17,7 @@ using CoolPrintPreview;
 using System.Drawing.Printing;
 using System.Globalization;
 using System.Runtime.InteropServices;
+using UsbLibrary;
 
 namespace VelnoLin
 {

@@ -393,7 +393,7 @@ namespace VelnoLin.ExeclData
             NPOI.SS.UserModel.ICellStyle cellStyle = workbook.CreateCellStyle();
             NPOI.SS.UserModel.IFont cellFont = workbook.CreateFont();
 
-            cellFont.Color = NPOI.HSSF.Util.HSSFColor.RED.index;
+            cellFont.Color = NPOI.HSSF.Util.HSSFColor.Red.Index;
             cellStyle.SetFont(cellFont);
 
             m_iHeadCount = m_ExeclHeadList.Count();
@@ -432,7 +432,7 @@ namespace VelnoLin.ExeclData
                 NPOI.SS.UserModel.IRow sRow = m_tSheet.CreateRow(1 + x * 4);
                 sRow.Height = 400;
                 NPOI.SS.UserModel.ICell cell12 = sRow.CreateCell(0);
-                cell12.CellStyle.Alignment = NPOI.SS.UserModel.HorizontalAlignment.CENTER;
+                cell12.CellStyle.Alignment = NPOI.SS.UserModel.HorizontalAlignment.Center;
                 cell12.SetCellValue(m_ExeclHeadList[x].m_bAngle + "°");
 
 
@@ -441,7 +441,7 @@ namespace VelnoLin.ExeclData
                 for (y = 0; y < 4; y++)
                 {
                     NPOI.SS.UserModel.ICell cell1 = sRow1.CreateCell(y);
-                    cell1.CellStyle.Alignment = NPOI.SS.UserModel.HorizontalAlignment.CENTER;
+                    cell1.CellStyle.Alignment = NPOI.SS.UserModel.HorizontalAlignment.Center;
                     if (y == 0)
                         cell1.SetCellValue("MAX");
                     if (y == 1)
@@ -458,7 +458,7 @@ namespace VelnoLin.ExeclData
                 {
 
                     NPOI.SS.UserModel.ICell cell2 = sRow2.CreateCell(y);
-                    cell2.CellStyle.Alignment = NPOI.SS.UserModel.HorizontalAlignment.CENTER;
+                    cell2.CellStyle.Alignment = NPOI.SS.UserModel.HorizontalAlignment.Center;
                     if (y == 0)
                         cell2.SetCellValue(m_ExeclHeadList[x].m_fAngleMax.ToString("f1"));
 
@@ -479,26 +479,26 @@ namespace VelnoLin.ExeclData
             NPOI.SS.UserModel.IRow dateRow = m_tSheet.CreateRow(((m_iHeadCount - 1) * 4 + 5));    //(m_ExeclHeadList.Count-1)*4+5
             dateRow.Height = 400;
             NPOI.SS.UserModel.ICell cell3 = dateRow.CreateCell(1);
-            cell3.CellStyle.Alignment = NPOI.SS.UserModel.HorizontalAlignment.CENTER;
+            cell3.CellStyle.Alignment = NPOI.SS.UserModel.HorizontalAlignment.Center;
             cell3.SetCellValue("Bold red font data line");//带有*号为不合格数据
 
             //统计从第7行开始(6)
             NPOI.SS.UserModel.IRow hRow = m_tSheet.CreateRow(((m_iHeadCount - 1) * 4 + 6));
             hRow.Height = 400;
             NPOI.SS.UserModel.ICell cell11 = hRow.CreateCell(0);
-            cell11.CellStyle.Alignment = NPOI.SS.UserModel.HorizontalAlignment.CENTER;
+            cell11.CellStyle.Alignment = NPOI.SS.UserModel.HorizontalAlignment.Center;
             cell11.SetCellValue("SN");//序列号
 
             for (y = 0; y < m_iHeadCount; y++)
             {
                 NPOI.SS.UserModel.ICell cell13 = hRow.CreateCell(y + 1);
-                cell13.CellStyle.Alignment = NPOI.SS.UserModel.HorizontalAlignment.CENTER;
+                cell13.CellStyle.Alignment = NPOI.SS.UserModel.HorizontalAlignment.Center;
                 cell13.SetCellValue(m_ExeclHeadList[y].m_bAngle.ToString() + "°");
             }
 
             //附加时间
             NPOI.SS.UserModel.ICell cell14 = hRow.CreateCell(m_ExeclHeadList.Count + 1);
-            cell14.CellStyle.Alignment = NPOI.SS.UserModel.HorizontalAlignment.CENTER;
+            cell14.CellStyle.Alignment = NPOI.SS.UserModel.HorizontalAlignment.Center;
             cell14.SetCellValue("Time");
   
             //在sheet里增加一行
@@ -519,7 +519,7 @@ namespace VelnoLin.ExeclData
                         m_tItemData.CellStyle = cellStyle;
                     }
                    
-                    m_tItemData.CellStyle.Alignment = NPOI.SS.UserModel.HorizontalAlignment.CENTER;
+                    m_tItemData.CellStyle.Alignment = NPOI.SS.UserModel.HorizontalAlignment.Center;
                     m_tItemData.SetCellValue(m_tItem.m_cDataItem);
 
                     m_jItem++;
