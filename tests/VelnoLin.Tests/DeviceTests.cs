@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
@@ -15,8 +16,9 @@ namespace VelnoLin.Tests
     // 仪表：连接、测量、清除、设置上下限、角度选择、数据帧校验（stubs/UsbLibrary 的仪表文件）
     public class DeviceTests
     {
-        static readonly string s_sMeter3 = AppDomain.CurrentDomain.BaseDirectory + "../../../../../stubs/UsbLibrary/GlossMeter3.txt";
-        static readonly string s_sMeter60 = AppDomain.CurrentDomain.BaseDirectory + "../../../../../stubs/UsbLibrary/GlossMeter60.txt";
+        // 随附的仪表文件：三角度，仅 60 度
+        static readonly string s_sMeter3 = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../../stubs/UsbLibrary/GlossMeter3.txt");
+        static readonly string s_sMeter60 = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../../stubs/UsbLibrary/GlossMeter60.txt");
 
         [Fact]
         public void ConnectReadsInfoAnglesAndLimitsAndShowsSuccess()
