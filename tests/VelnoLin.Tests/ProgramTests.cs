@@ -28,6 +28,23 @@ namespace VelnoLin.Tests
         }
 
         [Fact]
+        public void ResizeLaysTheControlsOutAgain()
+        {
+            MainForm f = TestUtil.Start(null);
+            try
+            {
+                f.Size = new System.Drawing.Size(f.Width + 300, f.Height + 100);
+                System.Windows.Forms.Control tPanel = TestUtil.Field<System.Windows.Forms.Control>(f, "panelEx1");
+                Assert.Equal(f.ClientSize.Width, tPanel.Width);
+                Assert.Equal((int)(725.0 * tPanel.ClientSize.Width / 742), TestUtil.Field<System.Windows.Forms.Control>(f, "DataGridxCtrl").Width);
+            }
+            finally
+            {
+                TestUtil.Close(f);
+            }
+        }
+
+        [Fact]
         public void IniFileReadsValuesAndEmptyWhenAbsent()
         {
             IniFile ini = new IniFile(TestUtil.DeviceFile("[PRINTSET]\nCompany = ACME\n[MEASURE]\nLim20Min=5\n"));
