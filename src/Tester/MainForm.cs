@@ -177,7 +177,6 @@ namespace VelnoLin
             CreateToolbar();// 创建状态条
             this.m_bIsWndInitFlag = true;//窗口已初始化完成
             NormalMod.Enabled = false;
-            BtnMeasure.Enabled = false;
             InitUsbHid(0x0301, 0x2047);
             LDeviceName.Visible = false;
             TDeviceName.Visible = false;

@@ -37,12 +37,12 @@ namespace VelnoLin.Tests
         }
 
         [Fact]
-        public void WithoutDeviceFailStaysAndMeasureIsDisabled()
+        public void WithoutDeviceFailStaysAndChangeCalIsDisabled()
         {
             Run(null, f =>
             {
                 Assert.Null(TestUtil.Field<UsbHidPort>(f, "usbHidPort1").SpecifiedDevice);
-                Assert.False(Ctl(f, "BtnMeasure").Enabled || Ctl(f, "NormalMod").Enabled);
+                Assert.False(Ctl(f, "NormalMod").Enabled);
                 Assert.Equal(Pixel(Properties.Resources.Fail), Pixel(Item(f, "lStatus").Image));
             });
         }
