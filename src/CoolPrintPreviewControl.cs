@@ -90,6 +90,7 @@ namespace CoolPrintPreview
             float fDpi;
             using (Graphics g = CreateGraphics()) fDpi = g.DpiX;
             SizeF tSize = new SizeF(tPaper.Width * fDpi / 100, tPaper.Height * fDpi / 100);
+            if (m_tDoc.DefaultPageSettings.Landscape) tSize = new SizeF(tSize.Height, tSize.Width);  // 横向：纸张宽高互换
             float fZoomW = (Width - m_uMargin * (PagesShown + 1)) / (tSize.Width * PagesShown);
             float fZoomH = (Height - m_uMargin * 2) / tSize.Height;
             float fZoom = 1;

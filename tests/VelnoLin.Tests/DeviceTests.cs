@@ -135,12 +135,17 @@ namespace VelnoLin.Tests
                 QueryFunCode.WriteLimitValue(ref tNode, new byte[17]);
                 Assert.Equal(27u, tNode.m_uLen);
                 Assert.True(ModBusFun.CheckCRCIsOK(tNode.m_cDataBuf, tNode.m_uLen));
+                Assert.True(ModBusFun.CheckPacketIsOK(tNode.m_cDataBuf, tNode.m_uLen));
 
                 tNode.m_cDataBuf[9] ^= 0x01;
                 Assert.False(ModBusFun.CheckCRCIsOK(tNode.m_cDataBuf, tNode.m_uLen));
                 byte[] cReport = new byte[] { 0x3F, 27 }.Concat(tNode.m_cDataBuf.Take(27)).ToArray();
                 TestUtil.Call(f, "usbHidPort1_OnDataRecieved", f, new DataRecievedEventArgs(cReport));
                 Assert.True(TestUtil.Pump(() => Item(f, "lStatusCompany").Text == "Data Frame CRC Check Failed!"));
+
+                // 写内存帧最长：52 字节数据加 10 字节帧头与 CRC
+                Assert.Equal(62u, ModBusFun.SetCommDataFrame(0x70, 0, 0x100, 52, new byte[52], ref tNode.m_cDataBuf));
+                Assert.True(ModBusFun.CheckCRCIsOK(tNode.m_cDataBuf, 62));
             });
         }
 

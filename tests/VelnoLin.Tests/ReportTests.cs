@@ -1,6 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Drawing.Imaging;
+using System.Drawing.Printing;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
@@ -52,6 +55,46 @@ namespace VelnoLin.Tests
             finally
             {
                 TestUtil.Close(f);
+            }
+        }
+
+        [Fact]
+        public void PlotKeepsTheTopMarginAndEachPageShowsItsNumber()
+        {
+            PrintPage.DrawPicture tDraw = new PrintPage.DrawPicture();
+            tDraw.InitDrawContext(60, 100, 60, 60, 724, 54, 844, 1169);
+            Assert.Equal(154, tDraw.GetOriginBottom());
+
+            SystemCfg.PrintPageItem tPage = new SystemCfg.PrintPageItem();
+            tPage.m_uPageTotal = 2;
+            string[] sPages = new string[2];
+            for (uint i = 0; i < 2; i++)
+            {
+                tPage.m_uCurrentPage = i;
+                using (Bitmap tBmp = new Bitmap(844, 200))
+                using (MemoryStream tStream = new MemoryStream())
+                {
+                    Graphics g = Graphics.FromImage(tBmp);
+                    tDraw.DrawPage(ref g, ref tPage);
+                    g.Dispose();
+                    tBmp.Save(tStream, ImageFormat.Png);
+                    sPages[i] = Convert.ToBase64String(tStream.ToArray());
+                }
+            }
+            Assert.NotEqual(sPages[0], sPages[1]);
+        }
+
+        [Fact]
+        public void LandscapePagePreviewsLandscape()
+        {
+            PrintDocument tDoc = new PrintDocument();
+            tDoc.DefaultPageSettings.PaperSize = new PaperSize("A4", 844, 1169);
+            tDoc.DefaultPageSettings.Landscape = true;
+            using (CoolPrintPreview.CoolPrintPreviewControl tCtrl = new CoolPrintPreview.CoolPrintPreviewControl())
+            {
+                tCtrl.ZoomMode = CoolPrintPreview.ZoomMode.ActualSize;
+                tCtrl.Document = tDoc;
+                Assert.True(tCtrl.AutoScrollMinSize.Width > tCtrl.AutoScrollMinSize.Height);
             }
         }
 

@@ -5,7 +5,7 @@ namespace VelnoLin.ModbusFun
 {
     public class ModBusFun
     {
-        public static Byte[] m_ModBusBuf = new Byte[60];
+        public static Byte[] m_ModBusBuf = new Byte[62];
 
         public static UInt16 MakeWord(Byte bLow, Byte bHigh)
         {
@@ -332,7 +332,7 @@ namespace VelnoLin.ModbusFun
         }   
                                                    
         dwCRC = CRCCheck(pInFrame,dwInLen - 2);
-        if (dwCRC == MakeWord(pInFrame[dwInLen - 2],pInFrame[dwInLen - 1]))
+        if (dwCRC == MakeWord(pInFrame[dwInLen - 1],pInFrame[dwInLen - 2]))
         {
             return true;
         }

@@ -135,7 +135,7 @@ namespace VelnoLin.PrintPage
             this.OriginL = m_DrawMarginL;
             this.OriginT = m_DrawMarginT;
             this.OriginR = this.OriginL + this.RectWidth;
-            this.OriginB = this.OriginL + this.RectHeight;
+            this.OriginB = this.OriginT + this.RectHeight;
             this.XTicks = 50; this.YTicks = 50;
             this.Xmin = 0.0f; this.Ymin = 0.0f; this.Xmax = 0.0f; this.Ymax = 0.0f;
             this.XScale = 1.0f; this.YScale = 1.0f;
@@ -497,7 +497,7 @@ namespace VelnoLin.PrintPage
             Sf.Alignment = StringAlignment.Center;
 
             string str = "";
-            str = string.Format("Page 1             Total {0} Pages", m_tPageItem.m_uPageTotal);
+            str = string.Format("Page {0}             Total {1} Pages", m_tPageItem.m_uCurrentPage + 1, m_tPageItem.m_uPageTotal);
             g.DrawString(str, font10b, bru, new Point(OriginL + RectWidth/2, OriginT),Sf);
         }
 
