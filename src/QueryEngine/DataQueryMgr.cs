@@ -1,7 +1,7 @@
 using System;
 using System.Threading;
 
-namespace VelnoLin.DueryEnginer
+namespace VelnoLin.QueryEngine
 {
     public class DataQueryMgr
     {

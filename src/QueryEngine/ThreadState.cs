@@ -1,4 +1,4 @@
-namespace VelnoLin.DueryEnginer
+namespace VelnoLin.QueryEngine
 {
     public enum ThreadState
     {

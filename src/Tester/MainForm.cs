@@ -4,7 +4,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Threading;
 using System.Windows.Forms;
-using GALROLOR;
+using VelnoLin.UISet;
 using DevComponents.DotNetBar;
 using Ini;
 using VelnoLin.QueueList;
@@ -41,7 +41,7 @@ namespace VelnoLin
 
         public QUERY_NODE m_tQueryNode;
 
-        public DueryEnginer.DataQueryMgr m_tDataQueryMgr = null;
+        public QueryEngine.DataQueryMgr m_tDataQueryMgr = null;
 
         private CheckBox HeaderCheckBox = null;
 
@@ -80,7 +80,7 @@ namespace VelnoLin
 
             m_tResponseQueue = new RESPONSE_NODE(128);
             m_tQueryNode = new QUERY_NODE(64);
-            m_tDataQueryMgr = new DueryEnginer.DataQueryMgr(this);
+            m_tDataQueryMgr = new QueryEngine.DataQueryMgr(this);
             m_tDataQueryMgr.InitHIDDataLoopThread();// 创建接收数据线程
 
             m_tNormalValuelParam = new NormalValuelParam();

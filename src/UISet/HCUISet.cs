@@ -4,7 +4,7 @@ using System.Drawing;
 using Win32=System.Int32;
 using Ulong=System.Double;  //对c#不支持的类型进行替换
 
-namespace GALROLOR
+namespace VelnoLin.UISet
 {
     public class HCUISet
     {
