@@ -334,70 +334,70 @@ namespace VelnoLin
         }
         public void LayoutPanel()
         {
-            HCUISet LochdSet = new HCUISet();
-            LochdSet.SetMainUIWidthHeight(this.ClientSize.Width, this.ClientSize.Height);
-            LochdSet.SetMainUIOrgWidthHeight(742, 457);
-            LochdSet.SetUIPoisition(1, 1, 742, 457, panelEx1);
+            HCUISet m_tUISet = new HCUISet();
+            m_tUISet.SetMainUIWidthHeight(this.ClientSize.Width, this.ClientSize.Height);
+            m_tUISet.SetMainUIOrgWidthHeight(742, 457);
+            m_tUISet.SetUIPoisition(1, 1, 742, 457, panelEx1);
         }
         public void ResizeControl()
         {
-            HCUISet LochdSet = new HCUISet();
+            HCUISet m_tUISet = new HCUISet();
 
-            LochdSet.SetMainUIWidthHeight(panelEx1.ClientSize.Width, panelEx1.ClientSize.Height);
-            LochdSet.SetMainUIOrgWidthHeight(742, 457);
-            LochdSet.SetUIPoisition(18, 21, 177, 140, DeviceGroup);
-            LochdSet.SetUIPoisition(200, 21, 533, 140, ParamGroup);
-            LochdSet.SetUIPoisition(8, 200, 725, 223, DataGridxCtrl);
-            LochdSet.SetUIPoisition(18, 175, 88, 23, NormalMod);
-            LochdSet.SetUIPoisition(321, 175, 88, 23, BtnMeasure);
-            LochdSet.SetUIPoisition(421, 175, 88, 23, BtnExportExcel);
-            LochdSet.SetUIPoisition(521, 175, 88, 23, BtnClear);
-            LochdSet.SetUIPoisition(621, 175, 88, 23, BtnReport);
+            m_tUISet.SetMainUIWidthHeight(panelEx1.ClientSize.Width, panelEx1.ClientSize.Height);
+            m_tUISet.SetMainUIOrgWidthHeight(742, 457);
+            m_tUISet.SetUIPoisition(18, 21, 177, 140, DeviceGroup);
+            m_tUISet.SetUIPoisition(200, 21, 533, 140, ParamGroup);
+            m_tUISet.SetUIPoisition(8, 200, 725, 223, DataGridxCtrl);
+            m_tUISet.SetUIPoisition(18, 175, 88, 23, NormalMod);
+            m_tUISet.SetUIPoisition(321, 175, 88, 23, BtnMeasure);
+            m_tUISet.SetUIPoisition(421, 175, 88, 23, BtnExportExcel);
+            m_tUISet.SetUIPoisition(521, 175, 88, 23, BtnClear);
+            m_tUISet.SetUIPoisition(621, 175, 88, 23, BtnReport);
 
             //设备信息
-            LochdSet.SetMainUIWidthHeight(DeviceGroup.ClientSize.Width, DeviceGroup.ClientSize.Height);
-            LochdSet.SetMainUIOrgWidthHeight(177, 140);
-            LochdSet.SetUIPoisition(10, 42, 65, 18, LSN);
-            LochdSet.SetUIPoisition(10, 92, 65, 18, LFirmwareVersion);
-            LochdSet.SetUIPoisition(63, 40, 90, 22, TSN);
-            LochdSet.SetUIPoisition(63, 90, 90, 22, TFirewareVersion);
+            m_tUISet.SetMainUIWidthHeight(DeviceGroup.ClientSize.Width, DeviceGroup.ClientSize.Height);
+            m_tUISet.SetMainUIOrgWidthHeight(177, 140);
+            m_tUISet.SetUIPoisition(10, 42, 65, 18, LSN);
+            m_tUISet.SetUIPoisition(10, 92, 65, 18, LFirmwareVersion);
+            m_tUISet.SetUIPoisition(63, 40, 90, 22, TSN);
+            m_tUISet.SetUIPoisition(63, 90, 90, 22, TFirewareVersion);
 
             //参数设置
-            LochdSet.SetMainUIWidthHeight(this.ParamGroup.ClientSize.Width, ParamGroup.ClientSize.Height);
-            LochdSet.SetMainUIOrgWidthHeight(533, 140);
-            LochdSet.SetUIPoisition(445, 51, 79, 39, BtnSetup);
-            LochdSet.SetUIPoisition(7, 18, 104, 118, ModeGroup);
-            LochdSet.SetUIPoisition(117, 18, 320, 118, LimitGroup);
+            m_tUISet.SetMainUIWidthHeight(this.ParamGroup.ClientSize.Width, ParamGroup.ClientSize.Height);
+            m_tUISet.SetMainUIOrgWidthHeight(533, 140);
+            m_tUISet.SetUIPoisition(445, 51, 79, 39, BtnSetup);
+            m_tUISet.SetUIPoisition(7, 18, 104, 118, ModeGroup);
+            m_tUISet.SetUIPoisition(117, 18, 320, 118, LimitGroup);
 
             //模式
-            LochdSet.SetMainUIWidthHeight(ModeGroup.ClientSize.Width, ModeGroup.ClientSize.Height);
-            LochdSet.SetMainUIOrgWidthHeight(104, 127);
-            LochdSet.SetUIPoisition(13, 40, 73, 23, BtnNormal);
-            LochdSet.SetUIPoisition(13, 70, 95, 23, BtnQC);
+            m_tUISet.SetMainUIWidthHeight(ModeGroup.ClientSize.Width, ModeGroup.ClientSize.Height);
+            m_tUISet.SetMainUIOrgWidthHeight(104, 127);
+            m_tUISet.SetUIPoisition(13, 40, 73, 23, BtnNormal);
+            m_tUISet.SetUIPoisition(13, 70, 95, 23, BtnQC);
 
             //上下限
-            LochdSet.SetMainUIWidthHeight(LimitGroup.ClientSize.Width, LimitGroup.ClientSize.Height);
-            LochdSet.SetMainUIOrgWidthHeight(320, 100);
+            m_tUISet.SetMainUIWidthHeight(LimitGroup.ClientSize.Width, LimitGroup.ClientSize.Height);
+            m_tUISet.SetMainUIOrgWidthHeight(320, 100);
 
-            LochdSet.SetUIPoisition(10, 8, 60, 20, LAngle);
-            LochdSet.SetUIPoisition(72, 8, 70, 20, LDispaly);
-            LochdSet.SetUIPoisition(140, 8, 80, 20, LLowerLimit);
-            LochdSet.SetUIPoisition(225, 8, 90, 20, LUpperLimit);
+            m_tUISet.SetUIPoisition(10, 8, 60, 20, LAngle);
+            m_tUISet.SetUIPoisition(72, 8, 70, 20, LDispaly);
+            m_tUISet.SetUIPoisition(140, 8, 80, 20, LLowerLimit);
+            m_tUISet.SetUIPoisition(225, 8, 90, 20, LUpperLimit);
 
-            LochdSet.SetUIPoisition(8, 26, 60, 20, L20);
-            LochdSet.SetUIPoisition(100, 26, 54, 20, R20);
-            LochdSet.SetUIPoisition(150, 26, 70, 20, TL20);
-            LochdSet.SetUIPoisition(235, 26, 70, 19, TU20);
+            m_tUISet.SetUIPoisition(8, 26, 60, 20, L20);
+            m_tUISet.SetUIPoisition(100, 26, 54, 20, R20);
+            m_tUISet.SetUIPoisition(150, 26, 70, 20, TL20);
+            m_tUISet.SetUIPoisition(235, 26, 70, 19, TU20);
 
-            LochdSet.SetUIPoisition(8, 50, 60, 20, L60);
-            LochdSet.SetUIPoisition(100, 50, 54, 20, R60);
-            LochdSet.SetUIPoisition(150, 50, 70, 20, TL60);
-            LochdSet.SetUIPoisition(235, 50, 70, 19, TU60);
+            m_tUISet.SetUIPoisition(8, 50, 60, 20, L60);
+            m_tUISet.SetUIPoisition(100, 50, 54, 20, R60);
+            m_tUISet.SetUIPoisition(150, 50, 70, 20, TL60);
+            m_tUISet.SetUIPoisition(235, 50, 70, 19, TU60);
 
-            LochdSet.SetUIPoisition(8, 74, 60, 20, L85);
-            LochdSet.SetUIPoisition(100, 74, 54, 20, R85);
-            LochdSet.SetUIPoisition(150, 74, 70, 20, TL85);
-            LochdSet.SetUIPoisition(235, 74, 70, 19, TU85);
+            m_tUISet.SetUIPoisition(8, 74, 60, 20, L85);
+            m_tUISet.SetUIPoisition(100, 74, 54, 20, R85);
+            m_tUISet.SetUIPoisition(150, 74, 70, 20, TL85);
+            m_tUISet.SetUIPoisition(235, 74, 70, 19, TU85);
 
         }
         private void MainForm_Resize(object sender, EventArgs e)
