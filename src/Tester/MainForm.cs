@@ -1791,7 +1791,7 @@ namespace VelnoLin
             float m_fRangeMax = 0;
             float m_fRangeMin = 0;
             float m_fRangeVar = 0;
-            float m_fSearch = 0;
+            float m_fRangeLow = 0;
             DrawPT.RecalcRects(40, 278, m_uWidth - 2 * (m_uMaginL + 40), 106);
             m_tDataCounterItem = DataCounterItem.Empty;
             m_tDataCounterItem.m_fAngle = 60;
@@ -1806,19 +1806,19 @@ namespace VelnoLin
             DrawPT.DrawGridCounter(ref m_tGraphics, ref m_tDataCounterItem);//绘制列表部分
 
             DrawPT.RecalcRects(40, 488, m_uWidth - 2 * (m_uMaginL + 40), 350);
-            m_fSearch = m_tDataCounterItem.m_fAngleMin <= m_tDataCounterItem.m_fLowerLimit ? m_tDataCounterItem.m_fAngleMin : m_tDataCounterItem.m_fLowerLimit;
+            m_fRangeLow = m_tDataCounterItem.m_fAngleMin <= m_tDataCounterItem.m_fLowerLimit ? m_tDataCounterItem.m_fAngleMin : m_tDataCounterItem.m_fLowerLimit;
             m_fRangeMax = m_tDataCounterItem.m_fAngleMax >= m_tDataCounterItem.m_fUpperLimit ? m_tDataCounterItem.m_fAngleMax : m_tDataCounterItem.m_fUpperLimit;
 
-            m_fRangeVar = (float)((m_fRangeMax - m_fSearch) / 50.0);
+            m_fRangeVar = (float)((m_fRangeMax - m_fRangeLow) / 50.0);
             if (m_fRangeVar < 0.1f) m_fRangeVar = 0.1f;
             m_fRangeMax += m_fRangeVar * 2;
-            if (m_fSearch == m_tDataCounterItem.m_fLowerLimit)
+            if (m_fRangeLow == m_tDataCounterItem.m_fLowerLimit)
             {
-                if (m_fSearch > m_fRangeVar) m_fRangeMin = m_fSearch - m_fRangeVar;
+                if (m_fRangeLow > m_fRangeVar) m_fRangeMin = m_fRangeLow - m_fRangeVar;
             }
             else
             {
-                if (m_fSearch > m_fRangeVar) m_fRangeMin = m_fSearch - m_fRangeVar;
+                if (m_fRangeLow > m_fRangeVar) m_fRangeMin = m_fRangeLow - m_fRangeVar;
             }
             DrawPT.SetRange(0, m_fRangeMin, m_ExeclList.Count, m_fRangeMax);
             Point[] m_tPoints = new Point[m_ExeclList.Count];
@@ -1842,7 +1842,7 @@ namespace VelnoLin
             float m_fRangeMax = 0;
             float m_fRangeMin = 0;
             float m_fRangeVar = 0;
-            float m_fSearch = 0;
+            float m_fRangeLow = 0;
             m_tDataCounterItem = DataCounterItem.Empty;
             switch (m_tLimitModeCfg.m_cSelectAngle)//角度选择
             {
@@ -1905,19 +1905,19 @@ namespace VelnoLin
 
             DrawPT.RecalcRects(40, 488, m_uWidth - 2 * (m_uMaginL + 40), 350);
 
-            m_fSearch = m_tDataCounterItem.m_fAngleMin <= m_tDataCounterItem.m_fLowerLimit ? m_tDataCounterItem.m_fAngleMin : m_tDataCounterItem.m_fLowerLimit;
+            m_fRangeLow = m_tDataCounterItem.m_fAngleMin <= m_tDataCounterItem.m_fLowerLimit ? m_tDataCounterItem.m_fAngleMin : m_tDataCounterItem.m_fLowerLimit;
             m_fRangeMax = m_tDataCounterItem.m_fAngleMax >= m_tDataCounterItem.m_fUpperLimit ? m_tDataCounterItem.m_fAngleMax : m_tDataCounterItem.m_fUpperLimit;
 
-            m_fRangeVar = (float)((m_fRangeMax - m_fSearch) / 50.0);
+            m_fRangeVar = (float)((m_fRangeMax - m_fRangeLow) / 50.0);
             if (m_fRangeVar < 0.1f) m_fRangeVar = 0.1f;
             m_fRangeMax += m_fRangeVar * 2;
-            if (m_fSearch == m_tDataCounterItem.m_fLowerLimit)
+            if (m_fRangeLow == m_tDataCounterItem.m_fLowerLimit)
             {
-                if (m_fSearch > m_fRangeVar) m_fRangeMin = m_fSearch - m_fRangeVar;
+                if (m_fRangeLow > m_fRangeVar) m_fRangeMin = m_fRangeLow - m_fRangeVar;
             }
             else
             {
-                if (m_fSearch > m_fRangeVar) m_fRangeMin = m_fSearch - m_fRangeVar;
+                if (m_fRangeLow > m_fRangeVar) m_fRangeMin = m_fRangeLow - m_fRangeVar;
             }
             DrawPT.SetRange(0, m_fRangeMin, m_ExeclList.Count, m_fRangeMax);
             Point[] m_tPoints = new Point[m_ExeclList.Count];
@@ -1944,7 +1944,7 @@ namespace VelnoLin
             float m_fRangeMax = 0;
             float m_fRangeMin = 0;
             float m_fRangeVar = 0;
-            float m_fSearch = 0;
+            float m_fRangeLow = 0;
             DataCounterItem m_tDataCounterOneItem = new DataCounterItem();
             DataCounterItem m_tDataCounterTwoItem = new DataCounterItem();
             m_tDataCounterOneItem = DataCounterItem.Empty;
@@ -2023,19 +2023,19 @@ namespace VelnoLin
             DrawPT.DrawGridCounter(ref m_tGraphics, ref m_tDataCounterOneItem);//绘制列表部分
             /***************************第一组参数第二个数据***************************/
             DrawPT.RecalcRects(40, 350, m_uWidth - 2 * (m_uMaginL + 40), 170);
-            m_fSearch = m_tDataCounterOneItem.m_fAngleMin <= m_tDataCounterOneItem.m_fLowerLimit ? m_tDataCounterOneItem.m_fAngleMin : m_tDataCounterOneItem.m_fLowerLimit;
+            m_fRangeLow = m_tDataCounterOneItem.m_fAngleMin <= m_tDataCounterOneItem.m_fLowerLimit ? m_tDataCounterOneItem.m_fAngleMin : m_tDataCounterOneItem.m_fLowerLimit;
             m_fRangeMax = m_tDataCounterOneItem.m_fAngleMax >= m_tDataCounterOneItem.m_fUpperLimit ? m_tDataCounterOneItem.m_fAngleMax : m_tDataCounterOneItem.m_fUpperLimit;
 
-            m_fRangeVar = (float)((m_fRangeMax - m_fSearch) / 50.0);
+            m_fRangeVar = (float)((m_fRangeMax - m_fRangeLow) / 50.0);
             if (m_fRangeVar < 0.1f) m_fRangeVar = 0.1f;
             m_fRangeMax += m_fRangeVar * 2;
-            if (m_fSearch == m_tDataCounterOneItem.m_fLowerLimit)
+            if (m_fRangeLow == m_tDataCounterOneItem.m_fLowerLimit)
             {
-                if (m_fSearch > m_fRangeVar) m_fRangeMin = m_fSearch - m_fRangeVar;
+                if (m_fRangeLow > m_fRangeVar) m_fRangeMin = m_fRangeLow - m_fRangeVar;
             }
             else
             {
-                if (m_fSearch > m_fRangeVar) m_fRangeMin = m_fSearch - m_fRangeVar;
+                if (m_fRangeLow > m_fRangeVar) m_fRangeMin = m_fRangeLow - m_fRangeVar;
             }
             DrawPT.SetRange(0, m_fRangeMin, m_ExeclList.Count, m_fRangeMax);
             Point[] m_tPoints = new Point[m_ExeclList.Count];
@@ -2056,19 +2056,19 @@ namespace VelnoLin
             DrawPT.DrawGridCounter(ref m_tGraphics, ref m_tDataCounterTwoItem);//绘制列表部分
             /***************************第二组参数第二个数据***************************/
             DrawPT.RecalcRects(40, 760, m_uWidth - 2 * (m_uMaginL + 40), 170);
-            m_fSearch = m_tDataCounterTwoItem.m_fAngleMin <= m_tDataCounterTwoItem.m_fLowerLimit ? m_tDataCounterTwoItem.m_fAngleMin : m_tDataCounterTwoItem.m_fLowerLimit;
+            m_fRangeLow = m_tDataCounterTwoItem.m_fAngleMin <= m_tDataCounterTwoItem.m_fLowerLimit ? m_tDataCounterTwoItem.m_fAngleMin : m_tDataCounterTwoItem.m_fLowerLimit;
             m_fRangeMax = m_tDataCounterTwoItem.m_fAngleMax >= m_tDataCounterTwoItem.m_fUpperLimit ? m_tDataCounterTwoItem.m_fAngleMax : m_tDataCounterTwoItem.m_fUpperLimit;
 
-            m_fRangeVar = (float)((m_fRangeMax - m_fSearch) / 50.0);
+            m_fRangeVar = (float)((m_fRangeMax - m_fRangeLow) / 50.0);
             if (m_fRangeVar < 0.1f) m_fRangeVar = 0.1f;
             m_fRangeMax += m_fRangeVar * 2;
-            if (m_fSearch == m_tDataCounterTwoItem.m_fLowerLimit)
+            if (m_fRangeLow == m_tDataCounterTwoItem.m_fLowerLimit)
             {
-                if (m_fSearch > m_fRangeVar) m_fRangeMin = m_fSearch - m_fRangeVar;
+                if (m_fRangeLow > m_fRangeVar) m_fRangeMin = m_fRangeLow - m_fRangeVar;
             }
             else
             {
-                if (m_fSearch > m_fRangeVar) m_fRangeMin = m_fSearch - m_fRangeVar;
+                if (m_fRangeLow > m_fRangeVar) m_fRangeMin = m_fRangeLow - m_fRangeVar;
             }
             DrawPT.SetRange(0, m_fRangeMin, m_ExeclList.Count, m_fRangeMax);
             m_tPoints = new Point[m_ExeclList.Count];
@@ -2095,7 +2095,7 @@ namespace VelnoLin
             float m_fRangeMax = 0;
             float m_fRangeMin = 0;
             float m_fRangeVar = 0;
-            float m_fSearch = 0;
+            float m_fRangeLow = 0;
             DataCounterItem m_tDataCounterOneItem = new DataCounterItem();
             DataCounterItem m_tDataCounterTwoItem = new DataCounterItem();
             DataCounterItem m_tDataCounterThreeItem = new DataCounterItem();
@@ -2134,19 +2134,19 @@ namespace VelnoLin
             DrawPT.DrawGridCounter(ref m_tGraphics, ref m_tDataCounterOneItem);//绘制列表部分
             /***************************第一组参数第二个数据***************************/
             DrawPT.RecalcRects(40, 270, m_uWidth - 2 * (m_uMaginL + 40), 150);
-            m_fSearch = m_tDataCounterOneItem.m_fAngleMin <= m_tDataCounterOneItem.m_fLowerLimit ? m_tDataCounterOneItem.m_fAngleMin : m_tDataCounterOneItem.m_fLowerLimit;
+            m_fRangeLow = m_tDataCounterOneItem.m_fAngleMin <= m_tDataCounterOneItem.m_fLowerLimit ? m_tDataCounterOneItem.m_fAngleMin : m_tDataCounterOneItem.m_fLowerLimit;
             m_fRangeMax = m_tDataCounterOneItem.m_fAngleMax >= m_tDataCounterOneItem.m_fUpperLimit ? m_tDataCounterOneItem.m_fAngleMax : m_tDataCounterOneItem.m_fUpperLimit;
 
-            m_fRangeVar = (float)((m_fRangeMax - m_fSearch) / 50.0);
+            m_fRangeVar = (float)((m_fRangeMax - m_fRangeLow) / 50.0);
             if (m_fRangeVar < 0.1f) m_fRangeVar = 0.1f;
             m_fRangeMax += m_fRangeVar * 2;
-            if (m_fSearch == m_tDataCounterOneItem.m_fLowerLimit)
+            if (m_fRangeLow == m_tDataCounterOneItem.m_fLowerLimit)
             {
-                if (m_fSearch > m_fRangeVar) m_fRangeMin = m_fSearch - m_fRangeVar;
+                if (m_fRangeLow > m_fRangeVar) m_fRangeMin = m_fRangeLow - m_fRangeVar;
             }
             else
             {
-                if (m_fSearch > m_fRangeVar) m_fRangeMin = m_fSearch - m_fRangeVar;
+                if (m_fRangeLow > m_fRangeVar) m_fRangeMin = m_fRangeLow - m_fRangeVar;
             }
             DrawPT.SetRange(0, m_fRangeMin, m_ExeclList.Count, m_fRangeMax);
             Point[] m_tPoints = new Point[m_ExeclList.Count];
@@ -2164,19 +2164,19 @@ namespace VelnoLin
             DrawPT.DrawGridCounter(ref m_tGraphics, ref m_tDataCounterTwoItem);//绘制列表部分
             /***************************第二组参数第二个数据***************************/
             DrawPT.RecalcRects(40, 550, m_uWidth - 2 * (m_uMaginL + 40), 150);
-            m_fSearch = m_tDataCounterTwoItem.m_fAngleMin <= m_tDataCounterTwoItem.m_fLowerLimit ? m_tDataCounterTwoItem.m_fAngleMin : m_tDataCounterTwoItem.m_fLowerLimit;
+            m_fRangeLow = m_tDataCounterTwoItem.m_fAngleMin <= m_tDataCounterTwoItem.m_fLowerLimit ? m_tDataCounterTwoItem.m_fAngleMin : m_tDataCounterTwoItem.m_fLowerLimit;
             m_fRangeMax = m_tDataCounterTwoItem.m_fAngleMax >= m_tDataCounterTwoItem.m_fUpperLimit ? m_tDataCounterTwoItem.m_fAngleMax : m_tDataCounterTwoItem.m_fUpperLimit;
 
-            m_fRangeVar = (float)((m_fRangeMax - m_fSearch) / 50.0);
+            m_fRangeVar = (float)((m_fRangeMax - m_fRangeLow) / 50.0);
             if (m_fRangeVar < 0.1f) m_fRangeVar = 0.1f;
             m_fRangeMax += m_fRangeVar * 2;
-            if (m_fSearch == m_tDataCounterTwoItem.m_fLowerLimit)
+            if (m_fRangeLow == m_tDataCounterTwoItem.m_fLowerLimit)
             {
-                if (m_fSearch > m_fRangeVar) m_fRangeMin = m_fSearch - m_fRangeVar;
+                if (m_fRangeLow > m_fRangeVar) m_fRangeMin = m_fRangeLow - m_fRangeVar;
             }
             else
             {
-                if (m_fSearch > m_fRangeVar) m_fRangeMin = m_fSearch - m_fRangeVar;
+                if (m_fRangeLow > m_fRangeVar) m_fRangeMin = m_fRangeLow - m_fRangeVar;
             }
             DrawPT.SetRange(0, m_fRangeMin, m_ExeclList.Count, m_fRangeMax);
             m_tPoints = new Point[m_ExeclList.Count];
@@ -2194,19 +2194,19 @@ namespace VelnoLin
             DrawPT.DrawGridCounter(ref m_tGraphics, ref m_tDataCounterThreeItem);//绘制列表部分
             /***************************第三组参数第二个数据***************************/
             DrawPT.RecalcRects(40, 840, m_uWidth - 2 * (m_uMaginL + 40), 150);
-            m_fSearch = m_tDataCounterThreeItem.m_fAngleMin <= m_tDataCounterThreeItem.m_fLowerLimit ? m_tDataCounterThreeItem.m_fAngleMin : m_tDataCounterThreeItem.m_fLowerLimit;
+            m_fRangeLow = m_tDataCounterThreeItem.m_fAngleMin <= m_tDataCounterThreeItem.m_fLowerLimit ? m_tDataCounterThreeItem.m_fAngleMin : m_tDataCounterThreeItem.m_fLowerLimit;
             m_fRangeMax = m_tDataCounterThreeItem.m_fAngleMax >= m_tDataCounterThreeItem.m_fUpperLimit ? m_tDataCounterThreeItem.m_fAngleMax : m_tDataCounterThreeItem.m_fUpperLimit;
 
-            m_fRangeVar = (float)((m_fRangeMax - m_fSearch) / 50.0);
+            m_fRangeVar = (float)((m_fRangeMax - m_fRangeLow) / 50.0);
             if (m_fRangeVar < 0.1f) m_fRangeVar = 0.1f;
             m_fRangeMax += m_fRangeVar * 2;
-            if (m_fSearch == m_tDataCounterThreeItem.m_fLowerLimit)
+            if (m_fRangeLow == m_tDataCounterThreeItem.m_fLowerLimit)
             {
-                if (m_fSearch > m_fRangeVar) m_fRangeMin = m_fSearch - m_fRangeVar;
+                if (m_fRangeLow > m_fRangeVar) m_fRangeMin = m_fRangeLow - m_fRangeVar;
             }
             else
             {
-                if (m_fSearch > m_fRangeVar) m_fRangeMin = m_fSearch - m_fRangeVar;
+                if (m_fRangeLow > m_fRangeVar) m_fRangeMin = m_fRangeLow - m_fRangeVar;
             }
             DrawPT.SetRange(0, m_fRangeMin, m_ExeclList.Count, m_fRangeMax);
             m_tPoints = new Point[m_ExeclList.Count];
