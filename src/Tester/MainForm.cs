@@ -798,7 +798,7 @@ namespace VelnoLin
             if (!m_tPrintPage.m_bIsInitFlag) //如果未初始化过
             {
                 m_tDrawData.InitDrawData(ref m_tPrintPage, leftMargin, topMargin, width - 2 * leftMargin, height - 2 * topMargin, width, height, ref m_tLimitModeCfg);
-                m_tDrawPicture.InitDrawContext(leftMargin, topMargin, rightMargin, bottomMargin, width - 2 * leftMargin, 54, width, height);
+                m_tDrawPicture.InitDrawContext(leftMargin, topMargin, rightMargin, bottomMargin, width - 2 * leftMargin, DrawPicture.m_uTitleHeight, width, height);
                 DrawHeadInfomation(ref m_tDrawPicture, ref g, ref pd, width, leftMargin);
                 if (m_tLimitModeCfg.m_bIsSingleAngle == 1)
                 {
@@ -1771,7 +1771,7 @@ namespace VelnoLin
         public void DrawHeadInfomation(ref DrawPicture DrawPT, ref Graphics m_tGraphics, ref System.Drawing.Printing.PrintDocument m_tPtDoc, int m_uWidth, int m_uMaginL)
         {
             m_tDrawPicture.DrawTitle(ref m_tGraphics, m_tPtDoc.DocumentName); ;
-            m_tDrawPicture.RecalcRects(40, 80, m_uWidth - 2 * m_uMaginL, 90);
+            m_tDrawPicture.RecalcRects(40, DrawPicture.m_uCompanyMagin, m_uWidth - 2 * m_uMaginL, DrawPicture.m_uCompanyHeight);
             m_tDrawPicture.DrawCompanyInfo(ref m_tGraphics, ref m_tCompanyInfo);
         }
 
@@ -1779,9 +1779,9 @@ namespace VelnoLin
         /// </summary> 
         public void DrawFootInfomation(ref DrawPicture DrawPT, ref Graphics m_tGraphics, int m_uWidth, int m_uMaginL)
         {
-            DrawPT.RecalcRects(0, 1025, m_uWidth - 2 * m_uMaginL, 24);
+            DrawPT.RecalcRects(0, DrawPicture.m_uTestrerMagin, m_uWidth - 2 * m_uMaginL, DrawPicture.m_uTestrerHeight);
             DrawPT.DrawTester(ref m_tGraphics, ref m_tCompanyInfo);
-            DrawPT.RecalcRects(0, 1049, m_uWidth - 2 * m_uMaginL, 24);
+            DrawPT.RecalcRects(0, DrawPicture.m_uPageMagin, m_uWidth - 2 * m_uMaginL, DrawPicture.m_uPageHeight);
             DrawPT.DrawPage(ref m_tGraphics, ref m_tPrintPage);
         }
         /// <summary> 绘制单角度
@@ -1792,7 +1792,7 @@ namespace VelnoLin
             float m_fRangeMin = 0;
             float m_fRangeVar = 0;
             float m_fRangeLow = 0;
-            DrawPT.RecalcRects(40, 278, m_uWidth - 2 * (m_uMaginL + 40), 106);
+            DrawPT.RecalcRects(40, DrawPicture.m_uOneGridMagin, m_uWidth - 2 * (m_uMaginL + 40), DrawPicture.m_uOneGridHeight);
             m_tDataCounterItem = DataCounterItem.Empty;
             m_tDataCounterItem.m_fAngle = 60;
             m_tDataCounterItem.m_fAngleAvg = m_tDataCounter.m_fAngle60Avg;
@@ -1805,7 +1805,7 @@ namespace VelnoLin
             m_tDataCounterItem.m_uPassCounter = m_tDataCounter.m_uAngle60Pass;
             DrawPT.DrawGridCounter(ref m_tGraphics, ref m_tDataCounterItem);//绘制列表部分
 
-            DrawPT.RecalcRects(40, 488, m_uWidth - 2 * (m_uMaginL + 40), 350);
+            DrawPT.RecalcRects(40, DrawPicture.m_uOnePloyMagrin, m_uWidth - 2 * (m_uMaginL + 40), DrawPicture.m_uOnePloyHeight);
             m_fRangeLow = m_tDataCounterItem.m_fAngleMin <= m_tDataCounterItem.m_fLowerLimit ? m_tDataCounterItem.m_fAngleMin : m_tDataCounterItem.m_fLowerLimit;
             m_fRangeMax = m_tDataCounterItem.m_fAngleMax >= m_tDataCounterItem.m_fUpperLimit ? m_tDataCounterItem.m_fAngleMax : m_tDataCounterItem.m_fUpperLimit;
 
@@ -1900,10 +1900,10 @@ namespace VelnoLin
                     break;
             }
 
-            DrawPT.RecalcRects(40, 278, m_uWidth - 2 * (m_uMaginL + 40), 106);
+            DrawPT.RecalcRects(40, DrawPicture.m_uOneGridMagin, m_uWidth - 2 * (m_uMaginL + 40), DrawPicture.m_uOneGridHeight);
             DrawPT.DrawGridCounter(ref m_tGraphics, ref m_tDataCounterItem);//绘制列表部分
 
-            DrawPT.RecalcRects(40, 488, m_uWidth - 2 * (m_uMaginL + 40), 350);
+            DrawPT.RecalcRects(40, DrawPicture.m_uOnePloyMagrin, m_uWidth - 2 * (m_uMaginL + 40), DrawPicture.m_uOnePloyHeight);
 
             m_fRangeLow = m_tDataCounterItem.m_fAngleMin <= m_tDataCounterItem.m_fLowerLimit ? m_tDataCounterItem.m_fAngleMin : m_tDataCounterItem.m_fLowerLimit;
             m_fRangeMax = m_tDataCounterItem.m_fAngleMax >= m_tDataCounterItem.m_fUpperLimit ? m_tDataCounterItem.m_fAngleMax : m_tDataCounterItem.m_fUpperLimit;
@@ -2019,10 +2019,10 @@ namespace VelnoLin
                     break;
             }
             /***************************第一组参数第一个数据***************************/
-            DrawPT.RecalcRects(40, 209, m_uWidth - 2 * (m_uMaginL + 40), 90);
+            DrawPT.RecalcRects(40, DrawPicture.m_uTwoGridMagin1, m_uWidth - 2 * (m_uMaginL + 40), DrawPicture.m_uTwoGridHeight1);
             DrawPT.DrawGridCounter(ref m_tGraphics, ref m_tDataCounterOneItem);//绘制列表部分
             /***************************第一组参数第二个数据***************************/
-            DrawPT.RecalcRects(40, 350, m_uWidth - 2 * (m_uMaginL + 40), 170);
+            DrawPT.RecalcRects(40, DrawPicture.m_uTwoPloyMagrin1, m_uWidth - 2 * (m_uMaginL + 40), DrawPicture.m_uTwoPloyHeight1);
             m_fRangeLow = m_tDataCounterOneItem.m_fAngleMin <= m_tDataCounterOneItem.m_fLowerLimit ? m_tDataCounterOneItem.m_fAngleMin : m_tDataCounterOneItem.m_fLowerLimit;
             m_fRangeMax = m_tDataCounterOneItem.m_fAngleMax >= m_tDataCounterOneItem.m_fUpperLimit ? m_tDataCounterOneItem.m_fAngleMax : m_tDataCounterOneItem.m_fUpperLimit;
 
@@ -2052,10 +2052,10 @@ namespace VelnoLin
             }
             DrawPT.DrawPlot(m_tPoints, ref m_tDataCounterOneItem, ref m_tGraphics);//绘制列表部分
             /***************************第二组参数第一个数据***************************/
-            DrawPT.RecalcRects(40, 620, m_uWidth - 2 * (m_uMaginL + 40), 90);
+            DrawPT.RecalcRects(40, DrawPicture.m_uTwoGridMagin2, m_uWidth - 2 * (m_uMaginL + 40), DrawPicture.m_uTwoGridHeight2);
             DrawPT.DrawGridCounter(ref m_tGraphics, ref m_tDataCounterTwoItem);//绘制列表部分
             /***************************第二组参数第二个数据***************************/
-            DrawPT.RecalcRects(40, 760, m_uWidth - 2 * (m_uMaginL + 40), 170);
+            DrawPT.RecalcRects(40, DrawPicture.m_uTwoPloyMagrin2, m_uWidth - 2 * (m_uMaginL + 40), DrawPicture.m_uTwoPloyHeight2);
             m_fRangeLow = m_tDataCounterTwoItem.m_fAngleMin <= m_tDataCounterTwoItem.m_fLowerLimit ? m_tDataCounterTwoItem.m_fAngleMin : m_tDataCounterTwoItem.m_fLowerLimit;
             m_fRangeMax = m_tDataCounterTwoItem.m_fAngleMax >= m_tDataCounterTwoItem.m_fUpperLimit ? m_tDataCounterTwoItem.m_fAngleMax : m_tDataCounterTwoItem.m_fUpperLimit;
 
@@ -2130,10 +2130,10 @@ namespace VelnoLin
             m_tDataCounterThreeItem.m_uAngleCounter = m_tDataCounter.m_uAngle85Counter;
             m_tDataCounterThreeItem.m_uPassCounter = m_tDataCounter.m_uAngle85Pass;
             /***************************第一组参数第一个数据***************************/
-            DrawPT.RecalcRects(40, 180, m_uWidth - 2 * (m_uMaginL + 40), 64);
+            DrawPT.RecalcRects(40, DrawPicture.m_uThreeGridMagin1, m_uWidth - 2 * (m_uMaginL + 40), DrawPicture.m_uThreeGridHeight1);
             DrawPT.DrawGridCounter(ref m_tGraphics, ref m_tDataCounterOneItem);//绘制列表部分
             /***************************第一组参数第二个数据***************************/
-            DrawPT.RecalcRects(40, 270, m_uWidth - 2 * (m_uMaginL + 40), 150);
+            DrawPT.RecalcRects(40, DrawPicture.m_uThreePloyMagrin1, m_uWidth - 2 * (m_uMaginL + 40), DrawPicture.m_uThreePloyHeight1);
             m_fRangeLow = m_tDataCounterOneItem.m_fAngleMin <= m_tDataCounterOneItem.m_fLowerLimit ? m_tDataCounterOneItem.m_fAngleMin : m_tDataCounterOneItem.m_fLowerLimit;
             m_fRangeMax = m_tDataCounterOneItem.m_fAngleMax >= m_tDataCounterOneItem.m_fUpperLimit ? m_tDataCounterOneItem.m_fAngleMax : m_tDataCounterOneItem.m_fUpperLimit;
 
@@ -2160,10 +2160,10 @@ namespace VelnoLin
             }
             DrawPT.DrawPlot(m_tPoints, ref m_tDataCounterOneItem, ref m_tGraphics);//绘制列表部分
             /***************************第二组参数第一个数据***************************/
-            DrawPT.RecalcRects(40, 460, m_uWidth - 2 * (m_uMaginL + 40), 64);
+            DrawPT.RecalcRects(40, DrawPicture.m_uThreeGridMagin2, m_uWidth - 2 * (m_uMaginL + 40), DrawPicture.m_uThreeGridHeight2);
             DrawPT.DrawGridCounter(ref m_tGraphics, ref m_tDataCounterTwoItem);//绘制列表部分
             /***************************第二组参数第二个数据***************************/
-            DrawPT.RecalcRects(40, 550, m_uWidth - 2 * (m_uMaginL + 40), 150);
+            DrawPT.RecalcRects(40, DrawPicture.m_uThreePloyMagrin2, m_uWidth - 2 * (m_uMaginL + 40), DrawPicture.m_uThreePloyHeight2);
             m_fRangeLow = m_tDataCounterTwoItem.m_fAngleMin <= m_tDataCounterTwoItem.m_fLowerLimit ? m_tDataCounterTwoItem.m_fAngleMin : m_tDataCounterTwoItem.m_fLowerLimit;
             m_fRangeMax = m_tDataCounterTwoItem.m_fAngleMax >= m_tDataCounterTwoItem.m_fUpperLimit ? m_tDataCounterTwoItem.m_fAngleMax : m_tDataCounterTwoItem.m_fUpperLimit;
 
@@ -2190,10 +2190,10 @@ namespace VelnoLin
             }
             DrawPT.DrawPlot(m_tPoints, ref m_tDataCounterTwoItem, ref m_tGraphics);//绘制列表部分
             /***************************第三组参数第一个数据***************************/
-            DrawPT.RecalcRects(40, 750, m_uWidth - 2 * (m_uMaginL + 40), 64);
+            DrawPT.RecalcRects(40, DrawPicture.m_uThreeGridMagin3, m_uWidth - 2 * (m_uMaginL + 40), DrawPicture.m_uThreeGridHeight3);
             DrawPT.DrawGridCounter(ref m_tGraphics, ref m_tDataCounterThreeItem);//绘制列表部分
             /***************************第三组参数第二个数据***************************/
-            DrawPT.RecalcRects(40, 840, m_uWidth - 2 * (m_uMaginL + 40), 150);
+            DrawPT.RecalcRects(40, DrawPicture.m_uThreePloyMagrin3, m_uWidth - 2 * (m_uMaginL + 40), DrawPicture.m_uThreePloyHeight3);
             m_fRangeLow = m_tDataCounterThreeItem.m_fAngleMin <= m_tDataCounterThreeItem.m_fLowerLimit ? m_tDataCounterThreeItem.m_fAngleMin : m_tDataCounterThreeItem.m_fLowerLimit;
             m_fRangeMax = m_tDataCounterThreeItem.m_fAngleMax >= m_tDataCounterThreeItem.m_fUpperLimit ? m_tDataCounterThreeItem.m_fAngleMax : m_tDataCounterThreeItem.m_fUpperLimit;
 
