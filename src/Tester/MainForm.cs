@@ -407,7 +407,7 @@ namespace VelnoLin
                 this.SuspendLayout();
                 LayoutPanel();
                 ResizeControl();
-                HidGridColumns(m_tLimitModeCfg.m_bIsSingleAngle == 1 ? true : false, m_tLimitModeCfg.m_cSelectAngle);
+                HideGridColumns(m_tLimitModeCfg.m_bIsSingleAngle == 1 ? true : false, m_tLimitModeCfg.m_cSelectAngle);
                 LayoutBottom();
                 this.ResumeLayout();
             }
@@ -418,14 +418,14 @@ namespace VelnoLin
                     this.SuspendLayout();
                     LayoutPanel();
                     ResizeControl();
-                    HidGridColumns(m_tLimitModeCfg.m_bIsSingleAngle == 1 ? true : false, m_tLimitModeCfg.m_cSelectAngle);
+                    HideGridColumns(m_tLimitModeCfg.m_bIsSingleAngle == 1 ? true : false, m_tLimitModeCfg.m_cSelectAngle);
                     LayoutBottom();
                     this.ResumeLayout();
                 }
             }
         }
 
-        public void HidGridColumns(bool m_bIsSingleAngel, byte m_cShowCol)
+        public void HideGridColumns(bool m_bIsSingleAngel, byte m_cShowCol)
         {
             uint nSelAngle = 0; //1=20,2=60,3=85
             int nWidth = DataGridxCtrl.ClientSize.Width;
@@ -976,7 +976,7 @@ namespace VelnoLin
                     QueryFunCode.QueryLimitValue(ref m_tQueryNode);
                     break;//设备工作模式
                 case 0x0070: ShowLimitValue(m_cBuffer, m_uLength, m_tLimitModeCfg.m_bIsSingleAngle == 1 ? true : false);
-                    HidGridColumns(m_tLimitModeCfg.m_bIsSingleAngle == 1 ? true : false, m_tLimitModeCfg.m_cSelectAngle);
+                    HideGridColumns(m_tLimitModeCfg.m_bIsSingleAngle == 1 ? true : false, m_tLimitModeCfg.m_cSelectAngle);
                     break;//角度设置
                 case 0x0140:
                     
