@@ -53,13 +53,12 @@ namespace VelnoLin.ModbusFun
             if (DataBuff == null)
                 return 0;
 
-            int aa = 0;
-            uint nLength = m_uLen;
+            int nXor = 0;
 
-            for (int i = 0; i < nLength; i++)
-                aa ^= DataBuff[i];
+            for (int i = 0; i < m_uLen; i++)
+                nXor ^= DataBuff[i];
 
-            return aa;
+            return nXor;
         }
 
         public static UInt16 CRCCheck(Byte[] pInFrame, UInt32 dwInLen)

@@ -255,7 +255,7 @@ namespace VelnoLin
         }
         private void DataGridxCtrlSelectAll_CellPainting(object sender, DataGridViewCellEventArgs e)
         {
-            int DataGridxCtrlRowsCount = Convert.ToInt16(DataGridxCtrl.Rows.Count.ToString());
+            int DataGridxCtrlRowsCount = DataGridxCtrl.Rows.Count;
             for (int i = 0; i < DataGridxCtrlRowsCount; i++)
             {
                 DataGridViewCheckBoxCell HeaderCheckBoxXCell = (DataGridViewCheckBoxCell)DataGridxCtrl.Rows[i].Cells["HCheckBox"];
@@ -1024,8 +1024,7 @@ namespace VelnoLin
         }
         private void ModbusFunCode44(byte[] m_cBuffer, uint m_uLength, uint m_uAddr)
         {
-            uint nAddr = m_uAddr;
-            switch (nAddr)
+            switch (m_uAddr)
             {
                 case 0x0000: ShowMeasureValue(m_cBuffer, m_uLength, m_tLimitModeCfg.m_bIsSingleAngle == 1 ? true : false); break;
                 default: break;
