@@ -74,6 +74,14 @@ namespace CoolPrintPreview
             StartPage = m_uStartPage;
         }
 
+        // 控件销毁时释放页面图片
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+                foreach (Image img in m_tImgList) img.Dispose();
+            base.Dispose(disposing);
+        }
+
         #endregion
 
         #region 缩放 滚动 绘制

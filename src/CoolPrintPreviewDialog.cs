@@ -74,6 +74,7 @@ namespace CoolPrintPreview
             m_tCompanyInfo.m_cTester = TxtTester.Text;
             m_tCompanyInfo.m_cReViewer = TxtAuditor.Text;
             PreviewCtrl.RefreshPreview();
+            ShowPageNo();
         }
 
         #endregion

@@ -307,6 +307,8 @@ namespace VelnoLin.ModbusFun
                     uiFrameLen = 0xFFFF;
                     break;
             }
+            if ((m_uFunCode == 0x21 || m_uFunCode == 0x70 || m_uFunCode == 0x72) && (pInFrame == null || m_uDataLen > 52))
+                uiFrameLen = 0xFFFF;//写入数据无效，未生成数据帧
             
             if (uiFrameLen != 0xFFFF)
                 Buffer.BlockCopy(m_ModBusBuf, 0, pOutFrame, 0, (int)uiFrameLen);

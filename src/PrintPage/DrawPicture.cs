@@ -176,6 +176,7 @@ namespace VelnoLin.PrintPage
 
             g.DrawLine(pen, OriginL, OriginT, OriginL, OriginB);
             g.DrawLine(pen, OriginL, OriginB, OriginR, OriginB);
+            pen.Dispose(); brush.Dispose();
         }
 
         //绘制标题
@@ -190,6 +191,7 @@ namespace VelnoLin.PrintPage
             strFormat.Alignment = StringAlignment.Center;
 
             g.DrawString(m_sPrintName, font20, brush, new Point(PageWidth / 2, OriginT), strFormat);
+            font20.Dispose(); font10b.Dispose(); pen.Dispose(); brush.Dispose(); strFormat.Dispose();
 
         }
         //绘制光泽度数据
@@ -223,6 +225,7 @@ namespace VelnoLin.PrintPage
                 Nfloor = this.OriginB - (int)((m_tDataCounterItem.m_fUpperLimit - this.Ymin) / this.YScale);
                 g.DrawLine(pen, this.OriginL, Nfloor, this.OriginR, Nfloor);
             }
+            pen.Dispose();
         }
         //绘制x轴坐标
         public void SetXAxis(ref Graphics g)
@@ -243,7 +246,11 @@ namespace VelnoLin.PrintPage
             if (LabelEvery == 0)
                 LabelEvery = 1;
 
-            if (XTicks <= 1) return;
+            if (XTicks <= 1)
+            {
+                fontTickLabel.Dispose(); penTickLabel.Dispose(); penTick.Dispose(); brush.Dispose();
+                return;
+            }
 
             for (i = 0; i <= XTicks; i++)
             {
@@ -266,6 +273,7 @@ namespace VelnoLin.PrintPage
                     }
                 }
             }
+            fontTickLabel.Dispose(); penTickLabel.Dispose(); penTick.Dispose(); brush.Dispose();
         }
 
         //绘制y轴坐标
@@ -302,6 +310,7 @@ namespace VelnoLin.PrintPage
                     g.DrawLine(penTickLabel, x2, y2, y1, y);
                 }
             }
+            penTickLabel.Dispose(); penTick.Dispose(); brush.Dispose(); fontTickLabel.Dispose();
         }
 
         //绘制公司信息
@@ -363,6 +372,7 @@ namespace VelnoLin.PrintPage
             g.DrawLine(penLine, OriginL + w1+8, OriginT + 3*height+10, OriginL + w1 + RectWidth / 2 - 2 * w1+40, OriginT + 3 * height + 10);
             str6 = string.Format(" {0}", m_tCompanyInfo.m_cCompanyName);
             g.DrawString(str6, font11, bru, new Point(OriginL + w1, OriginT + font11.Height * 2+16 ), Sft);
+            font11.Dispose(); penLine.Dispose(); bru.Dispose(); Sf.Dispose(); Sft.Dispose();
         }
 
         //数值格式化
@@ -385,7 +395,8 @@ namespace VelnoLin.PrintPage
             if (ptlist.Length <=1)
                 return;
 
-            g.DrawLines(new Pen(Color.Black, 1), ptlist);
+            using (Pen pen = new Pen(Color.Black, 1))
+                g.DrawLines(pen, ptlist);
         }
 
         //绘制光泽度采样结果统计数据
@@ -466,6 +477,7 @@ namespace VelnoLin.PrintPage
             g.DrawLine(penLine, OriginL + w1 * 3+w, OriginT, OriginL + w1 * 3+w, OriginT + h * 4);
             g.DrawLine(penLine, OriginL + w1 * 4 + w, OriginT , OriginL + w1 * 4 + w, OriginT + h * 4);
             g.DrawLine(penLine, OriginR + 1, OriginT + h*2, OriginR + 1, OriginT + h * 4);
+            penLine.Dispose(); font10.Dispose(); bru.Dispose(); Sf.Dispose();
 
         }
 
@@ -485,6 +497,7 @@ namespace VelnoLin.PrintPage
             g.DrawString(str1, font11, bru, new Point(OriginL + RectWidth/4, OriginT), Sf);
             string str2 = string.Format("Auditor:{0}", m_tCompanyInfo.m_cReViewer);    
             g.DrawString(str2, font11, bru, new Point(OriginL + RectWidth*3/4, OriginT), Sf);
+            font11.Dispose(); bru.Dispose(); Sf.Dispose();
         }
 
         //绘制页码
@@ -499,6 +512,7 @@ namespace VelnoLin.PrintPage
             string str = "";
             str = string.Format("Page {0}             Total {1} Pages", m_tPageItem.m_uCurrentPage + 1, m_tPageItem.m_uPageTotal);
             g.DrawString(str, font10b, bru, new Point(OriginL + RectWidth/2, OriginT),Sf);
+            font10b.Dispose(); bru.Dispose(); Sf.Dispose();
         }
 
     }

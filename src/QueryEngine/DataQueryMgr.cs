@@ -32,7 +32,6 @@ namespace VelnoLin.QueryEngine
              m_hKillThreadEvent == null) return;
             m_hKillThreadEvent.Set();
             Thread.Sleep(20);
-            m_hThreadKilledEvent.Set();
             m_hThreadKilledEvent.WaitOne(-1);
         }
         static AutoResetEvent m_hKillThreadEvent;

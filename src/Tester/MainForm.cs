@@ -668,7 +668,7 @@ namespace VelnoLin
                 {
                 }
             }
-            catch (System.Exception) { }
+            catch (System.Exception) { BeginInvoke(new Action(() => ShowBottomNotify("Send Data To Device Failed!", true))); }
         }
         #endregion
 
@@ -1481,6 +1481,7 @@ namespace VelnoLin
 
             m_tLimitModeCfg.m_bSelectMode = BtnQC.Checked ? (byte)1 : (byte)0;
 
+            bool bIsNumber = true;
             string str = TL20.Text;
 
             if (string.IsNullOrEmpty(str))
@@ -1490,7 +1491,7 @@ namespace VelnoLin
                 return;
             }
             if (str.Contains(".")) str += "01"; else str += ".01";
-            float.TryParse(str, out m_tLimitModeCfg.m_uLimit20L);
+            bIsNumber &= float.TryParse(str, out m_tLimitModeCfg.m_uLimit20L);
             str = TU20.Text;
             if (string.IsNullOrEmpty(str))
             {
@@ -1499,7 +1500,7 @@ namespace VelnoLin
                 return;
             }
             if (str.Contains(".")) str += "01"; else str += ".01";
-            float.TryParse(str, out m_tLimitModeCfg.m_uLimit20U);
+            bIsNumber &= float.TryParse(str, out m_tLimitModeCfg.m_uLimit20U);
             str = TL60.Text;
             if (string.IsNullOrEmpty(str))
             {
@@ -1508,7 +1509,7 @@ namespace VelnoLin
                 return;
             }
             if (str.Contains(".")) str += "01"; else str += ".01";
-            float.TryParse(str, out m_tLimitModeCfg.m_uLimit60L);
+            bIsNumber &= float.TryParse(str, out m_tLimitModeCfg.m_uLimit60L);
             str = TU60.Text;
             if (string.IsNullOrEmpty(str))
             {
@@ -1517,7 +1518,7 @@ namespace VelnoLin
                 return;
             }
             if (str.Contains(".")) str += "01"; else str += ".01";
-            float.TryParse(str, out m_tLimitModeCfg.m_uLimit60U);
+            bIsNumber &= float.TryParse(str, out m_tLimitModeCfg.m_uLimit60U);
             str = TL85.Text;
             if (string.IsNullOrEmpty(str))
             {
@@ -1526,7 +1527,7 @@ namespace VelnoLin
                 return;
             }
             if (str.Contains(".")) str += "01"; else str += ".01";
-            float.TryParse(str, out m_tLimitModeCfg.m_uLimit85L);
+            bIsNumber &= float.TryParse(str, out m_tLimitModeCfg.m_uLimit85L);
             str = TU85.Text;
             if (string.IsNullOrEmpty(str))
             {
@@ -1535,8 +1536,14 @@ namespace VelnoLin
                 return;
             }
             if (str.Contains(".")) str += "01"; else str += ".01";
-            float.TryParse(str, out m_tLimitModeCfg.m_uLimit85U);
+            bIsNumber &= float.TryParse(str, out m_tLimitModeCfg.m_uLimit85U);
             //判断 合法性
+            if (!bIsNumber)
+            {
+                DevComponents.DotNetBar.MessageBoxEx.UseSystemLocalizedString = false;
+                DevComponents.DotNetBar.MessageBoxEx.Show("Limit values set to have an error, please check!", "Set error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
 
             if (m_tLimitModeCfg.m_bIsSingleAngle == 1)
             {
@@ -2291,6 +2298,7 @@ namespace VelnoLin
             m_tHandle = NormalDlg.Handle;
             NormalDlg.ShowDialog();
             m_tHandle = IntPtr.Zero;
+            NormalDlg.Dispose();
         }
         
 

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using TextBoxEx;
@@ -61,6 +62,27 @@ namespace VelnoLin.Tests
                 TestUtil.Pump(() => false, 500);
                 Assert.NotEqual("Calibration value modified!", Status(f));
             });
+        }
+
+        [Fact]
+        public void ChangeCalDialogIsDisposedWhenClosed()
+        {
+            MainForm f = TestUtil.Start(TestUtil.DeviceFile("model 5620197"));
+            Timer tTimer = new Timer();
+            try
+            {
+                NormalModify dlg = null;
+                tTimer.Interval = 100;
+                tTimer.Tick += (s, e) => dlg = dlg ?? Application.OpenForms.OfType<NormalModify>().FirstOrDefault();
+                tTimer.Start();
+                TestUtil.Modal(() => TestUtil.Call(f, "NormalMod_Click", null, EventArgs.Empty));
+                Assert.True(dlg.IsDisposed);
+            }
+            finally
+            {
+                tTimer.Dispose();
+                TestUtil.Close(f);
+            }
         }
 
         // 如 NormalMod_Click 打开对话框（非模态），等读到校准值后执行 act

@@ -90,13 +90,16 @@ namespace VelnoLin.Tests
         }
 
         [Fact]
-        public void EmptyLimitBoxShowsErrorAndSendsNothing()
+        public void EmptyOrNonNumericLimitBoxShowsErrorAndSendsNothing()
         {
             Run(s_sMeter3, f =>
             {
                 ((RadioButton)Ctl(f, "BtnQC")).Checked = true;
                 Ctl(f, "TL20").Text = "";
                 Assert.Contains("20 degrees lower limit", TestUtil.Modal(() => ((ButtonX)Ctl(f, "BtnSetup")).PerformClick()));
+                Ctl(f, "TL20").Text = "0.0";
+                Ctl(f, "TL85").Text = "abc";
+                Assert.Contains("Limit values set to have an error", TestUtil.Modal(() => ((ButtonX)Ctl(f, "BtnSetup")).PerformClick()));
                 TestUtil.Pump(() => false, 500);
                 Assert.Equal(0, Memory(f, 0x60, 3)[0]);
             });
@@ -146,6 +149,35 @@ namespace VelnoLin.Tests
                 // 写内存帧最长：52 字节数据加 10 字节帧头与 CRC
                 Assert.Equal(62u, ModBusFun.SetCommDataFrame(0x70, 0, 0x100, 52, new byte[52], ref tNode.m_cDataBuf));
                 Assert.True(ModBusFun.CheckCRCIsOK(tNode.m_cDataBuf, 62));
+                // 数据过长或为空：不生成帧，不报帧长
+                Assert.Equal(0xFFFFu, ModBusFun.SetCommDataFrame(0x70, 0, 0x100, 53, new byte[53], ref tNode.m_cDataBuf));
+                Assert.Equal(0xFFFFu, ModBusFun.SetCommDataFrame(0x70, 0, 0x60, 3, null, ref tNode.m_cDataBuf));
+            });
+        }
+
+        [Fact]
+        public void AFailedSendIsShownInTheStatusBar()
+        {
+            Run(s_sMeter3, f =>
+            {
+                TestUtil.Field<UsbHidPort>(f, "usbHidPort1").OnDataSend += (s, e) => { throw new IOException("The device is not connected."); };
+                ((ButtonX)Ctl(f, "BtnMeasure")).PerformClick();
+                Assert.True(TestUtil.Pump(() => Item(f, "lStatusCompany").Text == "Send Data To Device Failed!"));
+            });
+        }
+
+        [Fact]
+        public void ShutdownWaitsForTheCommandBeingSent()
+        {
+            Run(s_sMeter3, f =>
+            {
+                bool bSending = false, bSent = false;
+                TestUtil.Field<UsbHidPort>(f, "usbHidPort1").OnDataSend += (s, e) => { bSending = true; System.Threading.Thread.Sleep(300); bSent = true; };
+                ((ButtonX)Ctl(f, "BtnMeasure")).PerformClick();
+                Assert.True(TestUtil.Pump(() => bSending));
+                f.m_tDataQueryMgr.FreeHIDDataMsgLoopThread();
+                Assert.True(bSent);
+                f.m_tDataQueryMgr.InitHIDDataLoopThread();   // 关闭窗口时再次销毁
             });
         }
 

@@ -23,9 +23,10 @@ namespace VelnoLin.Tests
                     f.SetMeasureValueToList(12.5f + i, 45f, 88f, false);
                 int uPages = 0;
                 bool bRendered = false;
+                List<Image> tImages = null;
                 Report(f, dlg =>
                 {
-                    List<Image> tImages = TestUtil.Field<List<Image>>(TestUtil.Field<UserControl>(dlg, "PreviewCtrl"), "m_tImgList");
+                    tImages = TestUtil.Field<List<Image>>(TestUtil.Field<UserControl>(dlg, "PreviewCtrl"), "m_tImgList");
                     uPages = tImages.Count;
                     Image tOld = tImages[0];
                     TestUtil.Field<ToolStripTextBox>(dlg, "TxtCompany").Text = "ACME";
@@ -36,6 +37,8 @@ namespace VelnoLin.Tests
                 Assert.Equal((int)f.m_tPrintPage.m_uPageTotal, uPages);
                 Assert.Equal("ACME", f.m_tCompanyInfo.m_cCompanyName);
                 Assert.True(bRendered);
+                // 预览窗口关闭后页面图片已释放
+                Assert.Throws<ArgumentException>(() => tImages[0].Width);
             }
             finally
             {
